@@ -1,0 +1,10 @@
+using System;
+
+namespace GoogleMobileAds.Api {
+    public class AdFailedToLoadEventArgs : EventArgs {
+        /// <summary>
+        /// Text passed to handlers describing why the ad failed to load.
+        /// </summary>
+        public string Message { get; set; }
+    }
+}

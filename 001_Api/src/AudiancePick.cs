@@ -272,6 +272,7 @@ public class AudiancePick : MonoBehaviour {
 	{ 
 		if(Successbool) 
 		{ 
+			GUI.DrawTexture (new Rect (0, 0, Screen.width * 1, Screen.height * 1), SuccessfulTexture);
 		} 
 	} 
 }

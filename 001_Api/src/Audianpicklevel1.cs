@@ -84,6 +84,7 @@ public class Audianpicklevel1 : MonoBehaviour {
 		PlayerPrefs.SetString ("AudianceDropped1", "False");
 		PlayerPrefs.SetString ("AudianceDropped2", "False");
 		PlayerPrefs.SetString ("Timer_Start", "False");
+		PlayerPrefs.SetString ("NoGameOver", "False");
 		Create_Audiance_Majic1 = false;
 		Destroy_Audiance_Majic = false;
 		Create_Audiance_Majic = false;
@@ -344,6 +345,7 @@ public class Audianpicklevel1 : MonoBehaviour {
 	}
 	private void Random_Points2 ()
 	{
+		Random_P2 = Random.Range (0, 6);
 		if (Random_P2 == 0) {
 			Points_Array2 [0].SetActive (true);
 			

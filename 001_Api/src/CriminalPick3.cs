@@ -83,7 +83,7 @@ public class CriminalPick3 : MonoBehaviour {
 			Criminal2.SetActive (false);
 			AudianceSet.SetActive (true);
 			PoliceCar.SetActive (false);
-			Invoke("DropCriminal1",1f);
+			Invoke("PickCriminal1",1f);
 		}
 
 		else if (collision.gameObject.tag == "Majic3") {

@@ -3,7 +3,7 @@ using UnityEngine;
 public class StopCar : MonoBehaviour 
 {	
 	private GameObject playerCar;
-	private  Vehicle_Control vehicleControl ;
+	private  CarControleScript vehicleControl ;
 	private float distance;
 	private DieScript die;
 
@@ -21,7 +21,7 @@ public class StopCar : MonoBehaviour
 	void Start () 
 	{
 		// These whole-scene searches run once here rather than every frame.
-		vehicleControl = FindObjectOfType(typeof(Vehicle_Control)) as Vehicle_Control;
+		vehicleControl = FindObjectOfType(typeof(CarControleScript)) as CarControleScript;
 		
 		playerCar = GameObject.FindGameObjectWithTag("Player");
 		dieMafia = true;

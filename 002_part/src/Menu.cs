@@ -35,6 +35,7 @@ public class Menu : MonoBehaviour
 	float SW = Screen.width, SH = Screen.height;
 	bool soundSetting;
 	public bool isQuit;
+	public bool isOpen { get { return enabled; } set { enabled = value; } }
 	bool istexTryMe = true;
 	public bool ExitChk;
 	

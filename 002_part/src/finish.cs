@@ -11,7 +11,7 @@ public class finish : MonoBehaviour {
 	public AICarScript  		AI1;
 	public AICarScript  		AI2;
 	public AICarScript  		AI3;
-	public CarControl[] 		CarCtrl;
+	public CarControleScript[] 		CarCtrl;
 	public CalcPosition 		PosScript;
 	public string 				Position;
 	public GUIStyle 			Posfont;
@@ -313,7 +313,7 @@ public class finish : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("Renew",1);
 			
-		(CarCtrl[PlayerPrefs.GetInt("Vehicle")] as CarControl).enabled=false;
+		(CarCtrl[PlayerPrefs.GetInt("Vehicle")] as CarControleScript).enabled=false;
 		
 		Time.timeScale = 0;
 		

@@ -26,9 +26,9 @@ public static class Scenes
 		else if (name == "Splash") Add<Menu1>("Splash");
 		else if (name == "Levels") Add<Menu>("Menu");
 		else if (name.StartsWith("Level")) Level();
-		else if (name == "Pick") Pick<AudiancePick>("Audiance", "Audiance1", "Audiance2", "SetAudiance", "SetAudiance1", "Majic3");
-		else if (name == "Pick1") Pick<AudiancePick1>("Audiance", "Audiance1", "Audiance2", "SetAudiance", "SetAudiance1");
-		else if (name == "Pick2") Pick<Audiancepick2>("Audiance", "Audiance1", "Audiance2", "Audiance3", "Audiance4", "SetAudiance", "SetAudiance1", "SetAudiance2", "Majic3");
+		else if (name == "Pick") Pick<AudiancePick>("Audiance", "Audiance1", "Audiance2", "SetAudiance", "SetAudiance1", "Majic3", "Truck");
+		else if (name == "Pick1") Pick<AudiancePick1>("Audiance", "Audiance1", "Audiance2", "SetAudiance", "SetAudiance1", "Truck");
+		else if (name == "Pick2") Pick<Audiancepick2>("Audiance", "Audiance1", "Audiance2", "Audiance3", "Audiance4", "SetAudiance", "SetAudiance1", "SetAudiance2", "Majic3", "Truck");
 		else if (name == "Criminal") Pick<CriminalPick3>("Criminal", "Criminal1", "Criminal2", "Criminal3", "SetAudiance", "PoliceCar", "PoliceCar1", "Majic3");
 		else if (name == "Race") Race();
 		else if (name == "Garage") Garage();
@@ -84,7 +84,7 @@ public static class Scenes
 	{
 		T taxi = Add<T>("Taxi", "Player");
 		Add<Camera>("Main Camera", "MainCamera");
-		foreach (string tag in new[] { "Navigator", "Majic", "Majic1", "Majic2", "Truck" }.Concat(tags)) Obj(tag, tag);
+		foreach (string tag in new[] { "Navigator", "Majic", "Majic1", "Majic2" }.Concat(tags)) Obj(tag, tag);
 		foreach (FieldInfo f in typeof(T).GetFields().Where(f => f.Name.StartsWith("Majic_Point")))
 			f.SetValue(taxi, Host.Objects.First(g => g.tag == "Majic" + f.Name.Substring(11)));
 		Add<ArrowDirection2>("Arrow").rotationSpeed = 2;
@@ -241,7 +241,7 @@ public static class Scenes
 			if (t.IsArray) value = Array.CreateInstance(t.GetElementType(), 0);
 			else if (t == typeof(GameObject)) value = Obj(f.Name, "Untagged");
 			else if (t == typeof(Transform)) value = Obj(f.Name, "Untagged").transform;
-			else if (typeof(Component).IsAssignableFrom(t)) value = Obj(f.Name, "Untagged").AddComponent(t);
+			else if (typeof(Component).IsAssignableFrom(t) && !typeof(MonoBehaviour).IsAssignableFrom(t)) value = Obj(f.Name, "Untagged").AddComponent(t);
 			else if (t == typeof(GUISkin)) value = new GUISkin { name = f.Name, customStyles = Enumerable.Range(0, 40).Select(i => new GUIStyle()).ToArray() };
 			else if (typeof(UnityEngine.Object).IsAssignableFrom(t)) value = Activator.CreateInstance(t);
 			else if (t == typeof(GUIStyle)) value = new GUIStyle();

@@ -61,7 +61,7 @@ public static class Program
 	// script's type is the scene's object of that type.
 	static void Call(string method)
 	{
-		foreach (MonoBehaviour b in Host.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<MonoBehaviour>()).Where(b => b != null).ToList())
+		foreach (MonoBehaviour b in Host.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren<MonoBehaviour>().Where(b => b.gameObject == g)).ToList())
 		{
 			MethodInfo m = b.GetType().GetMethod(method);
 			if (m == null) continue;

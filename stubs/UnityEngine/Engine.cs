@@ -129,6 +129,8 @@ namespace UnityEngine
 	{
 		static Dictionary<string, object> prefs;
 
+		static PlayerPrefs() { AppDomain.CurrentDomain.ProcessExit += (s, e) => Save(); }
+
 		internal static Dictionary<string, object> All
 		{
 			get
@@ -141,7 +143,6 @@ namespace UnityEngine
 						string value = Uri.UnescapeDataString(f[2]);
 						prefs[Uri.UnescapeDataString(f[1])] = f[0] == "i" ? int.Parse(value) : f[0] == "f" ? float.Parse(value, CultureInfo.InvariantCulture) : (object)value;
 					}
-				AppDomain.CurrentDomain.ProcessExit += (s, e) => Save();
 				return prefs;
 			}
 		}

@@ -706,7 +706,7 @@ public class MenuManger : MonoBehaviour {
 				}else if ((PlayerPrefs.GetInt("Total_Killed")>=140)){
 					Current_Rank.text="Sergeant Major (SGM)";
 				}
-				if (PlayerPrefs.GetInt("Total_Killed")<=20){
+				if (PlayerPrefs.GetInt("Total_Killed")<20){
 					Next_Rank.text="Specilist(SPC)";
 				}else if ((PlayerPrefs.GetInt("Total_Killed")>=20)&&(PlayerPrefs.GetInt("Total_Killed")<40)){
 					Next_Rank.text="Sergeant (SGT)";

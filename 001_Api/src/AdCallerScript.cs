@@ -231,7 +231,7 @@ public class AdCallerScript : MonoBehaviour
 			Debug.Log ("Show Admob interstitial");
 			// The && chain short-circuits, so networks are tried in order and it stops at the
 			// first that reports an ad ready. If none is ready, nothing is shown.
-			if(!showChartboost () && !showHeyzapInterAd () && !showHeyzapVideo())
+			if(!showAdmob () && !showChartboost () && !showHeyzapInterAd () && !showHeyzapVideo())
 			{
 			}
 			break;

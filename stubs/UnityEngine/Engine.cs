@@ -108,8 +108,14 @@ namespace UnityEngine
 		public static int loadedLevel { get; internal set; }
 		public static string loadedLevelName { get; internal set; } = "";
 
-		public static void LoadLevel(int index) { Host.pendingLoad = index < Host.Scenes.Length ? Host.Scenes[index] : index.ToString(); }
-		public static void LoadLevel(string name) { Host.pendingLoad = name; }
+		public static void LoadLevel(int index) { Load(index < Host.Scenes.Length ? Host.Scenes[index] : index.ToString(), index); }
+		public static void LoadLevel(string name) { Load(name, Array.IndexOf(Host.Scenes, name)); }
+
+		static void Load(string name, int index)
+		{
+			Host.pendingLoad = name;
+			Host.pendingIndex = index;
+		}
 
 		public static void OpenURL(string url)
 		{

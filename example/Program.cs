@@ -2,6 +2,7 @@
 // line, and prints what the game did.
 //   dotnet run --project example -- SCENE STEP...
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -102,10 +103,7 @@ public static class Program
 		Console.WriteLine("== ads shown: " + string.Join(", ", AdNetworks.Shown));
 		Console.WriteLine("== time scale " + Time.timeScale + ", listener volume " + AudioListener.volume + (AudioListener.pause ? ", paused" : ""));
 		Console.WriteLine("== PlayerPrefs");
-		foreach (string key in new[] { "Dollars", "Dollars_Total", "AvailCash", "Counter", "Cars", "LevelComplete", "GameOverr", "SoundOn", "MusicOn",
-			"Level1", "Level2", "Level3", "Level4", "Level5", "Level6", "Level7", "onLoad", "onPause", "onGameOver", "onLevelClear", "onRewardVideo",
-			"T1BestTime", "GameOver", "AudianceDropped", "NoGameOver" }.Where(PlayerPrefs.HasKey))
-			Console.WriteLine("  " + key + " = " + (PlayerPrefs.GetString(key) != "" ? PlayerPrefs.GetString(key) : PlayerPrefs.GetFloat(key) != 0 ? PlayerPrefs.GetFloat(key).ToString() : PlayerPrefs.GetInt(key).ToString()));
+		foreach (KeyValuePair<string, object> pref in Host.Prefs) Console.WriteLine("  " + pref.Key + " = " + pref.Value);
 	}
 
 	static string Describe(GameObject g)

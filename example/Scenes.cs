@@ -215,12 +215,14 @@ public static class Scenes
 		return new GameObject(name) { tag = tag };
 	}
 
-	// A scene object with the component, and with an AudioSource beside every script, since
-	// the scripts play their sounds through `audio`.
+	// The scripts that play their sounds through `audio`.
+	static readonly Type[] Sounding = { typeof(MenuManger), typeof(Menu), typeof(Menu1), typeof(AudiancePick), typeof(AudiancePick1), typeof(Audiancepick2), typeof(Audianpicklevel1) };
+
+	// A scene object with the component, and an AudioSource beside a script that plays sounds.
 	static T Add<T>(string name, string tag = "Untagged") where T : Component
 	{
 		GameObject go = Obj(name, tag);
-		if (typeof(MonoBehaviour).IsAssignableFrom(typeof(T))) go.AddComponent<AudioSource>();
+		if (Sounding.Contains(typeof(T))) go.AddComponent<AudioSource>();
 		return typeof(T) == typeof(Transform) ? (T)(Component)go.transform : go.AddComponent<T>();
 	}
 

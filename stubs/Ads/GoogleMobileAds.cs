@@ -34,8 +34,6 @@ namespace GoogleMobileAds.Api {
 	}
 
 	public class BannerView {
-		public bool destroyed;
-
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position) {
 		}
 
@@ -45,7 +43,6 @@ namespace GoogleMobileAds.Api {
 		}
 
 		public void Destroy() {
-			destroyed = true;
 			Debug.Log("Admob banner destroyed");
 		}
 	}

@@ -118,6 +118,7 @@ public class TaxiTests : GameTest
 		Assert.Equal("True", Pref("LevelComplete"));
 		Assert.Equal(0, Time.timeScale);
 
+		UnityEngine.Random.seed = 1;
 		Load("Level1", "hit:Girl", "pref:NoGameOver=\"True\"", "wait:1.9");
 		Assert.Equal("False", Pref("GameOverr"));
 		Assert.True(Drawn("Timer_T"));
@@ -126,6 +127,11 @@ public class TaxiTests : GameTest
 		Assert.Equal("True", Pref("GameOverr"));
 		Run("wait:2.1");
 		Assert.False(Drawn("Timer_T"));
+		// Issue 12: the pick-up that NoGameOver brings is the one the pick-up step hides.
+		Run("stay:Majic:3.1");
+		Assert.Empty(Shown("PickUp"));
+		Assert.Empty(Shown("Passenger"));
+		Assert.Single(Shown("DropOff"));
 	}
 
 	// Issue 6's mend 4: the drop point is drawn at random, not always DropOff0.

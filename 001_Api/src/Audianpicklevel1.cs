@@ -441,7 +441,7 @@ public class Audianpicklevel1 : MonoBehaviour {
 		Characters_Array1 [4].SetActive (false);
 		Characters_Array1 [5].SetActive (false);
 
-		Random_P3 = Random.Range (0, 6);
+		Random_P = Random_P3 = Random.Range (0, 6);
 		
 		if (Random_P3 == 0) {
 			Points_Array1 [0].SetActive (true);

@@ -81,13 +81,16 @@ public static class Program
 			send(target, other);
 	}
 
-	// KEY=VALUE stores a whole number as an int, unless the key holds a string or VALUE is quoted.
+	// KEY=VALUE stores a whole number as an int and one with a decimal point as a float, unless
+	// the key holds a string or VALUE is quoted.
 	static void Pref(string kv)
 	{
 		string key = kv.Substring(0, kv.IndexOf('=')), value = kv.Substring(kv.IndexOf('=') + 1);
 		int n;
-		if (value.StartsWith("\"")) PlayerPrefs.SetString(key, value.Trim('"'));
-		else if (int.TryParse(value, out n) && !(PlayerPrefs.HasKey(key) && PlayerPrefs.GetString(key) != "")) PlayerPrefs.SetInt(key, n);
+		float x;
+		if (value.StartsWith("\"") || PlayerPrefs.HasKey(key) && PlayerPrefs.GetString(key) != "") PlayerPrefs.SetString(key, value.Trim('"'));
+		else if (int.TryParse(value, out n)) PlayerPrefs.SetInt(key, n);
+		else if (value.Contains(".") && float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out x)) PlayerPrefs.SetFloat(key, x);
 		else PlayerPrefs.SetString(key, value);
 	}
 
@@ -99,7 +102,7 @@ public static class Program
 		foreach (GameObject g in Host.Objects.Where(g => g.activeInHierarchy)) Console.WriteLine("  " + Describe(g));
 		Console.WriteLine("== sounds played: " + string.Join(", ", Host.Played));
 		Console.WriteLine("== URLs opened: " + string.Join(", ", Host.Opened));
-		Console.WriteLine("== scenes loaded: " + string.Join(", ", Host.Loaded) + (Host.Quit ? "; quit" : ""));
+		Console.WriteLine("== scenes loaded: " + string.Join(", ", Scenes.Loaded) + (Host.Quit ? "; quit" : ""));
 		Console.WriteLine("== ads shown: " + string.Join(", ", AdNetworks.Shown));
 		Console.WriteLine("== time scale " + Time.timeScale + ", listener volume " + AudioListener.volume + (AudioListener.pause ? ", paused" : ""));
 		Console.WriteLine("== PlayerPrefs");

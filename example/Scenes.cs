@@ -13,10 +13,17 @@ public static class Scenes
 	public static readonly string[] Names = { "Splash", "Levels", "Race", "Race", "Race", "Race", "Race", "Race", "Race",
 		"Menu", "Level1", "Level2", "Level3", "Level4", "Level5", "Level6", "Level7", "Pick", "Pick1", "Pick2", "Criminal", "Garage" };
 
+	// The scenes loaded, each with its build index.
+	public static readonly System.Collections.Generic.List<string> Loaded = new System.Collections.Generic.List<string>();
+
 	public static void Load(string name)
 	{
 		Host.Scenes = Names;
-		Host.SceneLoader = Build;
+		Host.SceneLoader = scene =>
+		{
+			Loaded.Add(scene + " (" + Application.loadedLevel + ")");
+			Build(scene);
+		};
 		Host.Load(name);
 	}
 
@@ -79,7 +86,8 @@ public static class Scenes
 		}).ToArray();
 	}
 
-	// A pick-up level: the taxi, the stops Majic to Majic2 (and the tags the script asks for).
+	// A pick-up level: the taxi, the stops Majic to Majic2 (and the tags the script asks for), the
+	// stops apart around the guide arrow, whose targets are the stops that Counter leads to.
 	static void Pick<T>(params string[] tags) where T : MonoBehaviour
 	{
 		T taxi = Add<T>("Taxi", "Player");
@@ -87,7 +95,18 @@ public static class Scenes
 		foreach (string tag in new[] { "Navigator", "Majic", "Majic1", "Majic2" }.Concat(tags)) Obj(tag, tag);
 		foreach (FieldInfo f in typeof(T).GetFields().Where(f => f.Name.StartsWith("Majic_Point")))
 			f.SetValue(taxi, Host.Objects.First(g => g.tag == "Majic" + f.Name.Substring(11)));
-		Add<ArrowDirection2>("Arrow").rotationSpeed = 2;
+		Vector3[] places = { new Vector3(0, 0, 50), new Vector3(50, 0, 0), new Vector3(0, 0, -50), new Vector3(-50, 0, 0) };
+		Transform[] stops = new[] { "Majic", "Majic1", "Majic2", "Majic3" }.Select((tag, i) =>
+		{
+			GameObject stop = Host.Objects.FirstOrDefault(g => g.tag == tag);
+			return stop == null ? null : At(stop.transform, places[i]);
+		}).ToArray();
+		ArrowDirection2 arrow = Add<ArrowDirection2>("Arrow");
+		arrow.rotationSpeed = 2;
+		arrow.target = stops[0];
+		arrow.target2 = stops[1];
+		arrow.target3 = stops[2];
+		arrow.target4 = stops[3];
 	}
 
 	static void Race()

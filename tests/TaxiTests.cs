@@ -151,8 +151,9 @@ public class TaxiTests : GameTest
 	public void GuideArrows()
 	{
 		Load("Pick");
-		string[] targets = { "target", "target2", "target3", "target4", "target5" };
-		for (int i = 0; i < 5; i++) Find(targets[i]).transform.position = Quaternion.Euler(0, 72 * i + 20, 0) * new Vector3(0, 0, 10);
+		// The stops stand where the scene places them; target5 is the one target it leaves unplaced.
+		Find("target5").transform.position = new Vector3(-30, 0, 40);
+		string[] targets = { "Majic", "Majic1", "Majic2", "Majic3", "target5" };
 		for (int i = 0; i < 5; i++)
 		{
 			Run("pref:Counter=" + i, "wait:3");

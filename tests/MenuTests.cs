@@ -46,6 +46,9 @@ public class MenuTests : GameTest
 		Assert.True(Active("Levels2") && !Active("Levels_Locked") && Active("Play_butt"));
 		Run("call:Back_Levelss");
 		Assert.True(Active("Missions") && !Active("Levels2"));
+		// The level select opens again at level 1, and level 1 is the one loaded.
+		Run("call:Levels_Loading", "call:Levels_counter", "call:Loading_Screen", "wait:12");
+		Assert.Equal("Level1", Host.Loaded.Last());
 	}
 
 	[Fact]
@@ -145,7 +148,9 @@ public class MenuTests : GameTest
 		Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));
 		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
 		Assert.True(!Active("SoundObject") && AudioListener.pause);
-		Run("click:0.7:0.67", "key:escape");
+		// Issue 17, find 4: with the sound off, the music on again makes no click sound.
+		Run("click:0.535:0.545", "click:0.7:0.67", "key:escape");
+		Assert.Single(Host.Played);
 		Assert.False(menu.isSetting);
 		Assert.True(Drawn("texQuit"));
 		Run("click:0.6:0.475");
@@ -158,7 +163,10 @@ public class MenuTests : GameTest
 		Run("wait:0.2");
 		Assert.False(Drawn("LockedTexture") || Drawn("500"));
 		Assert.Single(Host.Loaded);
-		Run("click:0.195:0.45");
+		// Issue 17, find 6: the quit dialog over the levels screen leaves no level button under it.
+		Run("key:escape", "click:0.195:0.45");
+		Assert.Single(Host.Loaded);
+		Run("key:escape", "click:0.195:0.45");
 		Assert.Equal(new[] { "Levels", Scenes.Names[1] }, Host.Loaded);
 	}
 
@@ -183,10 +191,16 @@ public class MenuTests : GameTest
 		Assert.InRange(m.RotAngle, 0, 60);
 		Run("key:escape");
 		Assert.True(Drawn("texQuit"));
+		// Issue 17, find 5: the button that closes the dialog shows No.
+		Assert.Equal(Screen.width * 0.65f, Host.Drawn.Single(d => d.text == "texNo").rect.x);
 		Run("click:0.68:0.65", "click:0.505:0.83");
 		Assert.False(Menu1.isQuit || Host.Quit);
 		Assert.True(AudioListener.pause);
 		Assert.Equal(new[] { "Splash", "Levels" }, Host.Loaded);
+		// Issue 17, find 7: music turned off stays off at the next splash.
+		PlayerPrefs.SetString("MusicOn", "False");
+		Load("Splash");
+		Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));
 	}
 
 	[Fact]

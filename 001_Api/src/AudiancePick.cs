@@ -230,11 +230,7 @@ public class AudiancePick : MonoBehaviour {
 		PlayerPrefs.SetInt ("Counter", 2); 
 		PlayerPrefs.SetInt("Dollars", PlayerPrefs.GetInt("Dollars")+250);
 		
-		// The coin sound plays only on frames whose count is a multiple of 3.
-		if(Time.frameCount % 3 == 0)
-		{
-			audio.PlayOneShot(CoinSound, 0.3f);
-		}
+		audio.PlayOneShot(CoinSound, 0.3f);
 		
 		PlayerPrefs.SetString ("AudianceDropped", "True"); 
 		Create_Audiance_Majic = true; 

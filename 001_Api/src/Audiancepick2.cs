@@ -181,10 +181,7 @@ public class Audiancepick2 : MonoBehaviour {
 	void EnableMajic1Bool(){
 		Camera.main.fieldOfView = 50;
 		PlayerPrefs.SetInt ("Counter", 2);
-		if(Time.frameCount % 3 == 0)
-		{
-			audio.PlayOneShot(CoinSound,0.3f);
-		}
+		audio.PlayOneShot(CoinSound,0.3f);
 		PlayerPrefs.SetString("AudianceDropped","True");
 		Create_Audiance_Majic = true;
 		AudianceSet.SetActive (false);

@@ -82,7 +82,7 @@ public class CriminalPick3 : MonoBehaviour {
 			MainCamera.transform.Rotate (0f, 300 * Time.smoothDeltaTime, 0f);
 			Criminal2.SetActive (false);
 			AudianceSet.SetActive (true);
-			PoliceCar.SetActive (false);
+			PoliceCar1.SetActive (false);
 			Invoke("PickCriminal1",1f);
 		}
 

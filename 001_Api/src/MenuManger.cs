@@ -350,6 +350,7 @@ public class MenuManger : MonoBehaviour {
 				Levels7.SetActive(false);
 			}
 			public void Levels_Loading(){
+				Count_Levels=0;
 				Forward_Levels.SetActive(true);
 				Play_butt.SetActive(true);
 				Levels1.SetActive(true);
@@ -426,6 +427,7 @@ public class MenuManger : MonoBehaviour {
 				case 1:
 					if (PlayerPrefs.GetInt("Dollars_Total")>=2000){
 						Select_button.SetActive(true);
+						Locked_Cars.SetActive(false);
 					}else{
 						Select_button.SetActive(false);
 						Locked_Cars.SetActive(true);
@@ -440,6 +442,7 @@ public class MenuManger : MonoBehaviour {
 				case 2:
 					if (PlayerPrefs.GetInt("Dollars_Total")>=5000){
 						Select_button.SetActive(true);
+						Locked_Cars.SetActive(false);
 					}else{
 						Select_button.SetActive(false);
 						Locked_Cars.SetActive(true);
@@ -722,7 +725,7 @@ public class MenuManger : MonoBehaviour {
 					Next_Rank.text="Sergeant Major (SGM)";
 				}
 				if ((Mathf.FloorToInt(PlayerPrefs.GetFloat("Total_Timer")))/60>=60&once==true){
-				hr=hr+1;
+				hr=(Mathf.FloorToInt(PlayerPrefs.GetFloat("Total_Timer")))/3600;
 				once=false;
 				}
 				if ((Mathf.FloorToInt(PlayerPrefs.GetFloat("Total_Timer")))/60>=60){

@@ -168,14 +168,14 @@ public class Menu : MonoBehaviour
 			GUI.DrawTexture(new Rect(SW * 0.19f,SH * 0.25f,SW * 0.6f, SH * 0.45f), texQuit);
 			if (GUI.Button(new Rect(SW * 0.28f, SH * 0.45f, SW * 0.1f, SH * 0.05f), string.Empty,mySkin.customStyles[16]))
 			{
-				if(PlayerPrefs.GetString("MusicOn")=="True")
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 				audio.PlayOneShot(Button_Clicked,2);
 				
 				Application.Quit();
 			}
 			if (GUI.Button(new Rect(SW * 0.55f, SH * 0.45f, SW * 0.1f, SH * 0.05f), string.Empty,mySkin.customStyles[17]))
 			{
-				if(PlayerPrefs.GetString("MusicOn")=="True")
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 				audio.PlayOneShot(Button_Clicked,2);
 				
 				isQuit = false;
@@ -226,7 +226,7 @@ public class Menu : MonoBehaviour
 			}
 			if (GUI.Button(new Rect(SW * 0.65f, SH * 0.65f, SW * 0.1f, SH * 0.04f), string.Empty,mySkin.customStyles[33]))
 			{
-				if(PlayerPrefs.GetString("MusicOn")=="True")
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 				audio.PlayOneShot(Button_Clicked,2);
 				
 				isSetting = false;
@@ -253,7 +253,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.41f, SH * 0.898f, SW * 0.18f, SH * 0.055f), string.Empty,mySkin.customStyles[1]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 						audio.PlayOneShot(Button_Clicked,2);
 					
 					isSetting = true;
@@ -261,7 +261,7 @@ public class Menu : MonoBehaviour
 				}
 				if (GUI.Button(new Rect(SW * 0.715f, SH * 0.895f, SW * 0.23f, SH * 0.055f), string.Empty,mySkin.customStyles[2]))
 				{	
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 						audio.PlayOneShot(Button_Clicked,2);
 				
 					Application.OpenURL("https://play.google.com/store/apps/dev?id=DEVELOPER_ID&hl=en");
@@ -273,7 +273,7 @@ public class Menu : MonoBehaviour
 				
 				if (GUI.Button(new Rect(SW * 0.06f, SH * 0.895f, SW * 0.2f, SH * 0.06f), string.Empty,mySkin.customStyles[0]))
 				{	
-					if(PlayerPrefs.GetString("MusicOn")=="True" && button_bool==true)
+					if(PlayerPrefs.GetString("SoundOn")=="True" && button_bool==true)
 					{
 						audio.PlayOneShot(Button_Clicked,2);
 						button_bool=false;
@@ -287,13 +287,13 @@ public class Menu : MonoBehaviour
 		
 		
 		// to select levels
-		if(LevelsBool)
+		if(LevelsBool && !isQuit)
 		{
 		
 			// level 1
 			if (GUI.Button(new Rect(SW * 0.12f, SH * 0.4f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[22]))
 			{
-				if(PlayerPrefs.GetString("MusicOn")=="True")
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 				
 				StartCoroutine(Load());
@@ -315,7 +315,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.32f, SH * 0.4f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[23]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
@@ -326,7 +326,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.32f, SH * 0.4f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool=true;
@@ -351,7 +351,7 @@ public class Menu : MonoBehaviour
 				if (GUI.Button(new Rect(SW * 0.52f, SH * 0.4f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[24]))
 				{
 					
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 						audio.PlayOneShot(Button_Clicked,2);
 
 					StartCoroutine(Load());
@@ -362,7 +362,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.52f, SH * 0.4f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool1=true;
@@ -387,7 +387,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.72f, SH * 0.4f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[25]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
@@ -397,7 +397,7 @@ public class Menu : MonoBehaviour
 			else{
 				if (GUI.Button(new Rect(SW * 0.72f, SH * 0.4f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool2=true;
@@ -420,7 +420,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.12f, SH * 0.6f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[26]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
@@ -431,7 +431,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.12f, SH * 0.6f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool3=true;
@@ -455,7 +455,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.32f, SH * 0.6f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[27]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
@@ -466,7 +466,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.32f, SH * 0.6f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool4=true;
@@ -491,7 +491,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.52f, SH * 0.6f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[28]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
@@ -502,7 +502,7 @@ public class Menu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(SW * 0.52f, SH * 0.6f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool5=true;
@@ -528,7 +528,7 @@ public class Menu : MonoBehaviour
 				
 				if (GUI.Button(new Rect(SW * 0.72f, SH * 0.6f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[29]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 				
 					StartCoroutine(Load());
@@ -538,7 +538,7 @@ public class Menu : MonoBehaviour
 			else{
 				if (GUI.Button(new Rect(SW * 0.72f, SH * 0.6f, SW * 0.15f, SH * 0.1f), string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool6=true;
@@ -550,7 +550,7 @@ public class Menu : MonoBehaviour
 			if (GUI.Button(new Rect(SW * 0.77f, SH * 0.8f, SW * 0.14f, SH * 0.05f), string.Empty,mySkin.customStyles[33]))
 			{
 				
-				if(PlayerPrefs.GetString("MusicOn")=="True")
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 					audio.PlayOneShot(Button_Clicked,2);
 				
 				LevelsBool=	false;

@@ -50,7 +50,8 @@ public class Menu1 : MonoBehaviour {
 	FontSize.fontSize=(int)(SW*0.05f);
 	FontSize.normal.textColor=Color.green;
 	FontSize.font=FontType;
-		PlayerPrefs.SetInt("MusicOn",1);
+		if (!PlayerPrefs.HasKey ("MusicOn"))
+			PlayerPrefs.SetInt("MusicOn",1);
 		Time.timeScale = 1;
 		if (PlayerPrefs.GetString ("MusicOn") == "False") {
 			PlayerPrefs.SetString ("MusicOn", "False");
@@ -106,12 +107,12 @@ public class Menu1 : MonoBehaviour {
 			print ("pressed");
 			GUI.DrawTexture(new Rect(SW*0.25f,SH*0.3f, SW*0.5f, SH*0.421f),texQuit);
 			
-		if(GUI.Button(new Rect(SW*0.27f,SH*0.618f,SH*0.125f,SH*0.065f),texNo))
+		if(GUI.Button(new Rect(SW*0.27f,SH*0.618f,SH*0.125f,SH*0.065f),texYes))
 			{
 				
 				Application.Quit();
 			}
-		if(GUI.Button(new Rect(SW*0.65f,SH*0.62f,SH*0.125f,SH*0.065f),texYes))
+		if(GUI.Button(new Rect(SW*0.65f,SH*0.62f,SH*0.125f,SH*0.065f),texNo))
 			{
 				isQuit=false;
 			}

@@ -159,7 +159,7 @@ public class finish : MonoBehaviour {
 				{
 					BestTimer=PosScript.timer;	
 					mints = Mathf.Floor(BestTimer / 60);
-					secs = Mathf.Floor(BestTimer % 60+1);
+					secs = Mathf.Floor(BestTimer % 60);
 					
 					BestTime = string.Format ("{0:0}:{1:00}", mints, secs );
 					
@@ -173,7 +173,7 @@ public class finish : MonoBehaviour {
 				{
 					BestTimer=PosScript.timer;	
 					mints = Mathf.Floor(BestTimer / 60);
-					secs = Mathf.Floor(BestTimer % 60+1);
+					secs = Mathf.Floor(BestTimer % 60);
 					
 					BestTime = string.Format ("{0:0}:{1:00}", mints, secs );
 					
@@ -187,7 +187,7 @@ public class finish : MonoBehaviour {
 				{
 					BestTimer=PosScript.timer;	
 					mints = Mathf.Floor(BestTimer / 60);
-					secs = Mathf.Floor(BestTimer % 60+1);
+					secs = Mathf.Floor(BestTimer % 60);
 					
 					BestTime = string.Format ("{0:0}:{1:00}", mints, secs );
 					

@@ -74,7 +74,7 @@ namespace UnityEngine
 		public static void Label(Rect position, string text) { Host.Drawn.Add(new Drawing(text, position)); }
 		public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
-		public static bool Button(Rect position, Texture image) { return Button(position, ""); }
+		public static bool Button(Rect position, Texture image) { DrawTexture(position, image); return Button(position, ""); }
 		public static bool Button(Rect position, string text)
 		{
 			if (Host.Click == null || !position.Contains(Host.Click.Value)) return false;

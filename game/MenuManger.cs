@@ -689,8 +689,6 @@ public class MenuManger : MonoBehaviour {
 			AudioListener.volume=0;
 		}
 		if (profile_bool==true){
-		PlayerPrefs.GetInt("Total_Killed");
-
 		
 		if ((PlayerPrefs.GetInt("Total_Killed")>=0)&&(PlayerPrefs.GetInt("Total_Killed")<20)){
 			Current_Rank.text="Private First Class";

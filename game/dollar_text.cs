@@ -16,7 +16,7 @@ using UnityEngine.UI;
 		// Update is called once per frame
 		void Update () {
 			// Reread every frame; a missing key shows 0.
-			GetComponent<Text>().text = (PlayerPrefs.GetInt("Dollars_Total") + " $").ToString();
+			GetComponent<Text>().text = PlayerPrefs.GetInt("Dollars_Total") + " $";
 
 
 

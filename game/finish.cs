@@ -198,21 +198,18 @@ public class finish : MonoBehaviour {
 				
 				else if(PlayerPrefs.GetInt("Tracks")==1)
 				{
-					string T1BestTimer=PlayerPrefs.GetString("T1BestTime");
 					Debug.Log("Past timer is greater");
 				}
 				
 				
 				else if(PlayerPrefs.GetInt("Tracks")==2)
 				{
-					string T2BestTimer=PlayerPrefs.GetString("T2BestTime");
 					Debug.Log("Past timer is greater");
 				}
 				
 				
 				else if(PlayerPrefs.GetInt("Tracks")==3)
 				{
-					string T3BestTimer=PlayerPrefs.GetString("T3BestTime");
 					Debug.Log("Past timer is greater");
 				}
 				
@@ -313,7 +310,7 @@ public class finish : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("Renew",1);
 			
-		(CarCtrl[PlayerPrefs.GetInt("Vehicle")] as CarControleScript).enabled=false;
+		CarCtrl[PlayerPrefs.GetInt("Vehicle")].enabled=false;
 		
 		Time.timeScale = 0;
 		

@@ -27,13 +27,13 @@ public class MenuManger : MonoBehaviour {
 	public GameObject Dialogue_Delete,Delete_Button;
 	public GameObject Quit_Button,Quit_Profile,quit_back_button;
 	public GameObject Missions_bg,Icon1,Icon2,Icon3,Icon4,Icon5,Level1,Level2,Level3;
-	int counter_levels=0;
+	int counter_cars=0;
 	public GameObject Back_Levels_Button,Next_Levels_Button,Loading_Bg;
 	public GameObject Levels_Locked;
 	public Text Loading_Text;
 	public GameObject Sfx_button_Off,Music_button_Off;
 	public static bool sound_bool=true;
-	bool sound_bool1=true;
+	bool music_bool=true;
 	int loading_counter=0;
 	public GameObject Locked_Text,Locked_Text1,Locked_Text2,Locked_Text3,Locked_Text4,Locked_Text5,Locked_Text6;
 		public void Start (){
@@ -85,7 +85,7 @@ public class MenuManger : MonoBehaviour {
 		Loading_Bg.SetActive(false);
 		Back_Levels_Button.SetActive(false);
 		Next_Levels_Button.SetActive(false);
-		counter_levels=0;
+		counter_cars=0;
 		Level1.SetActive(false);
 		Level2.SetActive(false);
 		Level3.SetActive(false);
@@ -403,18 +403,18 @@ public class MenuManger : MonoBehaviour {
 			}
 			public void Levels_counter(){
 				
-				if (counter_levels>0&&counter_levels<=2){
+				if (counter_cars>0&&counter_cars<=2){
 					Back_Levels_Button.SetActive(true);
 				}else{
 					Back_Levels_Button.SetActive(false);
 				}
 				
-				if (counter_levels>=0&&counter_levels<=1){
+				if (counter_cars>=0&&counter_cars<=1){
 					Next_Levels_Button.SetActive(true);
 				}else {
 					Next_Levels_Button.SetActive(false);
 				}
-				switch (counter_levels){
+				switch (counter_cars){
 				case 0:
 					Select_button.SetActive(true);
 					Level1.SetActive(true);
@@ -457,17 +457,17 @@ public class MenuManger : MonoBehaviour {
 				
 				}
 			public void counter_button(){
-			counter_levels=counter_levels+1;
-			print(counter_levels);
-			if (counter_levels>2){
-				counter_levels=0;
+			counter_cars=counter_cars+1;
+			print(counter_cars);
+			if (counter_cars>2){
+				counter_cars=0;
 				}
 				
 			}
 				 
 			public void counter_button_back(){
-			if (counter_levels>0&&counter_levels<3){
-					counter_levels=counter_levels-1;
+			if (counter_cars>0&&counter_cars<3){
+					counter_cars=counter_cars-1;
 		}
 	}
 			public void Quit_background(){
@@ -515,7 +515,7 @@ public class MenuManger : MonoBehaviour {
 	public void back_playy(){
 		Dollars_GameObject.SetActive(true);
 			Quit_Button.SetActive(true);
-		counter_levels=0;
+		counter_cars=0;
 			Quit_Button.SetActive(true);
 			Loading_Bg.SetActive(false);
 		Missions_bg.SetActive(false);
@@ -787,11 +787,11 @@ public class MenuManger : MonoBehaviour {
 			PlayerPrefs.Save();
 			Music_button_Off.SetActive(true);
 		}
-		if (sound_bool1==true){
+		if (music_bool==true){
 			PlayerPrefs.SetString("MusicOn","True");
 			PlayerPrefs.Save();
 			Sfx_button_Off.SetActive(false);
-		}else if (sound_bool1==false){
+		}else if (music_bool==false){
 			PlayerPrefs.SetString("MusicOn","False");
 			PlayerPrefs.Save();
 			Sfx_button_Off.SetActive(true);
@@ -992,7 +992,7 @@ public class MenuManger : MonoBehaviour {
 		sound_bool=!sound_bool;
 	}
 		public void Sound1(){
-			sound_bool1=!sound_bool1;
+			music_bool=!music_bool;
 		}
 		public void Open_Levels(){
 	

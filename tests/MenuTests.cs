@@ -148,7 +148,7 @@ public class MenuTests : GameTest
 		Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));
 		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
 		Assert.True(!Active("SoundObject") && AudioListener.pause);
-		// Issue 17, find 4: with the sound off, the music on again makes no click sound.
+		// With the sound off, the music on again makes no click sound.
 		Run("click:0.535:0.545", "click:0.7:0.67", "key:escape");
 		Assert.Single(Host.Played);
 		Assert.False(menu.isSetting);
@@ -163,7 +163,7 @@ public class MenuTests : GameTest
 		Run("wait:0.2");
 		Assert.False(Drawn("LockedTexture") || Drawn("500"));
 		Assert.Single(Host.Loaded);
-		// Issue 17, find 6: the quit dialog over the levels screen leaves no level button under it.
+		// The quit dialog over the levels screen leaves no level button under it.
 		Run("key:escape", "click:0.195:0.45");
 		Assert.Single(Host.Loaded);
 		Run("key:escape", "click:0.195:0.45");
@@ -191,13 +191,13 @@ public class MenuTests : GameTest
 		Assert.InRange(m.RotAngle, 0, 60);
 		Run("key:escape");
 		Assert.True(Drawn("texQuit"));
-		// Issue 17, find 5: the button that closes the dialog shows No.
+		// The button that closes the dialog shows No.
 		Assert.Equal(Screen.width * 0.65f, Host.Drawn.Single(d => d.text == "texNo").rect.x);
 		Run("click:0.68:0.65", "click:0.505:0.83");
 		Assert.False(Menu1.isQuit || Host.Quit);
 		Assert.True(AudioListener.pause);
 		Assert.Equal(new[] { "Splash", "Levels" }, Host.Loaded);
-		// Issue 17, find 7: music turned off stays off at the next splash.
+		// Music turned off stays off at the next splash.
 		PlayerPrefs.SetString("MusicOn", "False");
 		Load("Splash");
 		Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));

@@ -46,7 +46,7 @@ public class TaxiTests : GameTest
 		Run("hit:Majic2", "wait:2.1");
 		Assert.Equal(3, Counter);
 		Assert.True(Active("Majic3") && Active("SetAudiance1") && !Active("Audiance1"));
-		// The success picture is issue 6's mend 3.
+		// The success picture covers the screen at the end.
 		Completes("Majic3", 500);
 	}
 
@@ -71,7 +71,7 @@ public class TaxiTests : GameTest
 		foreach (string key in new[] { "AudianceDropped", "AudianceDropped1", "AudianceDropped2" }) Assert.Equal("True", Pref(key));
 	}
 
-	// Also issue 6's mend 2: Majic2 leads to Counter 3 and the Majic3 point, so the fourth stop is reached.
+	// Majic2 leads to Counter 3 and the Majic3 point, so the fourth stop is reached.
 	[Fact]
 	public void CriminalRun()
 	{
@@ -94,7 +94,7 @@ public class TaxiTests : GameTest
 		Assert.Equal("True", Pref("AudianceDropped1"));
 	}
 
-	// Also issue 6's mend 5: the drop-off pays with no NoGameOver left from before.
+	// The drop-off pays with no NoGameOver left from before.
 	[Fact]
 	public void RandomPickUp()
 	{
@@ -127,14 +127,14 @@ public class TaxiTests : GameTest
 		Assert.Equal("True", Pref("GameOverr"));
 		Run("wait:2.1");
 		Assert.False(Drawn("Timer_T"));
-		// Issue 12: the pick-up that NoGameOver brings is the one the pick-up step hides.
+		// The pick-up that NoGameOver brings is the one the pick-up step hides.
 		Run("stay:Majic:3.1");
 		Assert.Empty(Shown("PickUp"));
 		Assert.Empty(Shown("Passenger"));
 		Assert.Single(Shown("DropOff"));
 	}
 
-	// Issue 6's mend 4: the drop point is drawn at random, not always DropOff0.
+	// The drop point is drawn at random, not always DropOff0.
 	[Fact]
 	public void DropPointIsRandom()
 	{
